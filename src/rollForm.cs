@@ -106,7 +106,7 @@ namespace ChouJiang
         int max_need_count = 0;
         int my_index_arr_count = 0;
 
-        string dataSheet_str = "";
+        string dataSheet_str => global_plan_temp_dataSheet;
 
         normemex_class t = new normemex_class();
         FontConverter fc = new FontConverter();
