@@ -161,14 +161,12 @@ namespace ChouJiang.Tests
             string[] cells = Draw(f);
             Assert.Equal(8, cells.Length);
             string[] pairs = Enumerable.Range(0, 4).Select(i => cells[2 * i] + "/" + cells[2 * i + 1]).ToArray();
-            string[] pool = Query("select choujiang_people_name + '/' + choujiang_people_department from choujiang_people where choujiang_people_invalid=1")
-                .Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+            string[] pool = Column("select choujiang_people_name + '/' + choujiang_people_department from choujiang_people where choujiang_people_invalid=1");
             Assert.Subset(pool.ToHashSet(), pairs.ToHashSet());
             Assert.Equal(4, pairs.Distinct().Count());
 
             Press(f, Keys.N);
-            string[] saved = Query("select choujiang_people_name + '/' + choujiang_people_department from choujiang_people where choujiang_people_markPlanState=N'三等奖'")
-                .Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+            string[] saved = Column("select choujiang_people_name + '/' + choujiang_people_department from choujiang_people where choujiang_people_markPlanState=N'三等奖'");
             Assert.Equal(pairs.OrderBy(p => p), saved.OrderBy(p => p));
         }
 

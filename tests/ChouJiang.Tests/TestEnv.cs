@@ -126,12 +126,19 @@ namespace ChouJiang.Tests
         }
 
         /// <summary>
+        /// The first column of the query's rows.
+        /// </summary>
+        protected static string[] Column(string sql)
+        {
+            return Query(sql).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        /// <summary>
         /// The column of every row whose state column holds state, sorted.
         /// </summary>
         protected static string[] Marked(string table, string stateColumn, string state, string column)
         {
-            return Query("select " + column + " from " + table + " where " + stateColumn + "=N'" + state + "' order by " + column)
-                .Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+            return Column("select " + column + " from " + table + " where " + stateColumn + "=N'" + state + "' order by " + column);
         }
 
         protected static T Open<T>() where T : Form, new()
