@@ -143,7 +143,7 @@ namespace ChouJiang
         public void write_normemex_class_action_info(string action, string info)
         {
             File.AppendAllText(Application.StartupPath + @"\normemex_class_action_info.log",
-                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " [" + action + "] " + info + Environment.NewLine);
+                getRunTimeLog("[" + action + "] " + info) + Environment.NewLine);
         }
 
         /// <summary>
