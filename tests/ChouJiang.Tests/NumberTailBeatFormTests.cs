@@ -110,12 +110,7 @@ namespace ChouJiang.Tests
             Press(f, Keys.Right);
             Assert.Equal("尾号特别奖", Get<Label>(f, "labelTITLE").Text);
 
-            Press(f, Keys.Space);
-            Press(f, Keys.Escape);
-            Assert.False(f.IsDisposed);
-            Press(f, Keys.Space);
-            Press(f, Keys.Escape);
-            Assert.True(PumpUntil(() => f.IsDisposed, 1000));
+            AssertEscClosesOnlyWhenStopped(f);
         }
     }
 }

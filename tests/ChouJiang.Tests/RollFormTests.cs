@@ -202,12 +202,7 @@ namespace ChouJiang.Tests
             Assert.Contains("空格", help);
             Assert.Contains("Esc", help);
 
-            Press(f, Keys.Space);
-            Press(f, Keys.Escape);
-            Assert.False(f.IsDisposed);
-            Press(f, Keys.Space);
-            Press(f, Keys.Escape);
-            Assert.True(PumpUntil(() => f.IsDisposed, 1000));
+            AssertEscClosesOnlyWhenStopped(f);
         }
     }
 }

@@ -9,8 +9,9 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ChouJiang.Tests
 {
@@ -153,6 +154,19 @@ namespace ChouJiang.Tests
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(key) });
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Space starts the draw and Esc leaves the window open; Space stops it and Esc closes the window.
+        /// </summary>
+        protected static void AssertEscClosesOnlyWhenStopped(Form f)
+        {
+            Press(f, Keys.Space);
+            Press(f, Keys.Escape);
+            Assert.False(f.IsDisposed);
+            Press(f, Keys.Space);
+            Press(f, Keys.Escape);
+            Assert.True(PumpUntil(() => f.IsDisposed, 1000));
         }
 
         protected static void Pump(int ms)
