@@ -1585,6 +1585,7 @@ namespace ChouJiang
             {
                 this.my_int_arr_failureCounter = 0;
                 tc.write_normemex_class_action_info("get_my_int_arr_failureCounter", ex.ToString());
+                sqlstr.Close();
             }
         }
 
@@ -1661,6 +1662,7 @@ namespace ChouJiang
             {
                 this.my_int_arr_successCounter = 0;
                 tc.write_normemex_class_action_info("get_my_int_arr_successCounter", ex.ToString());
+                sqlstr.Close();
             }
         }
 

@@ -1164,6 +1164,7 @@ namespace ChouJiang
             }
             catch
             {
+                conn.Close();
                 return "www.sample-vendor.example";
             }
         }
@@ -2347,6 +2348,7 @@ namespace ChouJiang
                 timerINFOshow.Enabled = true;
                 infoShowSeoncds = 0;
                 tc.write_normemex_class_action_info("get_failure_AB_strArr(): 异常捕获my_AB_strArr_failureCounter=0", ex.ToString());
+                conn.Close();
             }
         }
 
@@ -2597,6 +2599,7 @@ namespace ChouJiang
 
 
                 tc.write_normemex_class_action_info("get_success_AB_strArr(): 异常捕获my_AB_strArr_successCounter=0", ex.ToString());
+                conn.Close();
             }
         }
         /// <summary>
