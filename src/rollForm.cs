@@ -497,8 +497,11 @@ namespace ChouJiang
             else if (e.KeyCode == Keys.U)
             {
                 // U reloads settings.ini and jumps back to round 1. Any unsaved grid result is
-                // discarded.
-                my_settings_initi();
+                // discarded. Like the arrows, it is ignored while a roll is running.
+                if (timer1.Enabled == false)
+                {
+                    my_settings_initi();
+                }
             }
             else if (e.KeyCode == Keys.Space)
             {
