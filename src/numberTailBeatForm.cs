@@ -631,9 +631,13 @@ namespace ChouJiang
                 new PointF(Width - number, Height), new PointF(number, Height),
                 new PointF(0, Height - number) };
 
-                GraphicsPath RoundRect = new GraphicsPath();
-                RoundRect.AddLines(profilePoint);
-                label.Region = new Region(RoundRect);
+                using (GraphicsPath RoundRect = new GraphicsPath())
+                {
+                    RoundRect.AddLines(profilePoint);
+                    Region oldRegion = label.Region;
+                    label.Region = new Region(RoundRect);
+                    oldRegion?.Dispose();
+                }
             }
             catch { }
         }
