@@ -926,10 +926,9 @@ namespace ChouJiang
             int yy2 = this.Height - dataGridView1.Height - label_NO.Height;
             label_NO.Location = new Point(xx2, yy2);
 
-            int xx3 = 0;
             // The info line sits at the left edge, just above the grid.
             int yy3 = this.Height - dataGridView1.Height - labelINFO.Height;
-            labelINFO.Location = new Point(xx3, yy3);
+            labelINFO.Location = new Point(0, yy3);
 
             // The roll speed comes from the layout file and overrides the designer's 10 ms. Each
             // tick reshuffles the whole pool.
@@ -1064,7 +1063,7 @@ namespace ChouJiang
 
             try
             {
-                int pppp = 0;
+                int arr_index = 0;
                 for (int i = 0; i < int.Parse(toolStripTextBoxLines); i++)
                 {
                     for (int j = 0; j < int.Parse(toolStripTextBoxColumns); j++)
@@ -1074,30 +1073,30 @@ namespace ChouJiang
                         // uses two cells.
                         if (uiComboBox_plan_123 == "1")
                         {
-                            dataGridView1.Rows[i].Cells[j].Value = myStrArrA[pppp];
-                            pppp = pppp + 1;
+                            dataGridView1.Rows[i].Cells[j].Value = myStrArrA[arr_index];
+                            arr_index = arr_index + 1;
                         }
                         else if (uiComboBox_plan_123 == "2")
                         {
-                            dataGridView1.Rows[i].Cells[j].Value = myStrArrB[pppp];
-                            pppp = pppp + 1;
+                            dataGridView1.Rows[i].Cells[j].Value = myStrArrB[arr_index];
+                            arr_index = arr_index + 1;
                         }
                         else if (uiComboBox_plan_123 == "3")
                         {
                             if (j % 2 == 0)
                             {
-                                dataGridView1.Rows[i].Cells[j].Value = myStrArrA[pppp];
-                                dataGridView1.Rows[i].Cells[j + 1].Value = myStrArrB[pppp];
-                                pppp = pppp + 1;
+                                dataGridView1.Rows[i].Cells[j].Value = myStrArrA[arr_index];
+                                dataGridView1.Rows[i].Cells[j + 1].Value = myStrArrB[arr_index];
+                                arr_index = arr_index + 1;
                             }
                         }
                         // Stopping after need_count names leaves the remaining cells as "". Each
                         // cell visited is a saved winner.
-                        if (pppp >= need_count)
+                        if (arr_index >= need_count)
                             break;
                     }
 
-                    if (pppp >= need_count)
+                    if (arr_index >= need_count)
                         break;
                 }
             }
@@ -1147,7 +1146,6 @@ namespace ChouJiang
 
         string get_something_by_condi(string db_conn, string sql_str, string result_str)
         {
-            string result_something;
             SqlConnection conn = new SqlConnection(db_conn);
             SqlDataAdapter sda = new SqlDataAdapter(sql_str, conn);
             try
@@ -1162,8 +1160,7 @@ namespace ChouJiang
                     tempstrArr[0] = dr[result_str].ToString();
                 }
                 conn.Close();
-                result_something = tempstrArr[0];
-                return result_something;
+                return tempstrArr[0];
             }
             catch
             {
@@ -1198,10 +1195,8 @@ namespace ChouJiang
 
         int randomInt(int min_value, int max_value)
         {
-            Random ad = new Random(Guid.NewGuid().GetHashCode());
-            int num;
-            num = ad.Next(min_value, max_value);
-            return num;
+            Random random = new Random(Guid.NewGuid().GetHashCode());
+            return random.Next(min_value, max_value);
         }
 
         /// <summary>
@@ -1211,20 +1206,20 @@ namespace ChouJiang
         /// </summary>
         void showResult()
         {
-            int pppp = 0;
+            int arr_index = 0;
             for (int i = 0; i < int.Parse(toolStripTextBoxLines); i++)
             {
                 for (int j = 0; j < int.Parse(toolStripTextBoxColumns); j++)
                 {
                     if (uiComboBox_plan_123 == "1")
                     {
-                        dataGridView1.Rows[i].Cells[j].Value = myStrArrA[pppp];
-                        pppp = pppp + 1;
+                        dataGridView1.Rows[i].Cells[j].Value = myStrArrA[arr_index];
+                        arr_index = arr_index + 1;
                     }
                     else if (uiComboBox_plan_123 == "2")
                     {
-                        dataGridView1.Rows[i].Cells[j].Value = myStrArrB[pppp];
-                        pppp = pppp + 1;
+                        dataGridView1.Rows[i].Cells[j].Value = myStrArrB[arr_index];
+                        arr_index = arr_index + 1;
                     }
                     else if (uiComboBox_plan_123 == "3")
                     {
@@ -1232,12 +1227,12 @@ namespace ChouJiang
                         // 1 show the A and B of the same person.
                         if (j % 2 == 0)
                         {
-                            dataGridView1.Rows[i].Cells[j].Value = myStrArrA[pppp];
+                            dataGridView1.Rows[i].Cells[j].Value = myStrArrA[arr_index];
                         }
                         else
                         {
-                            dataGridView1.Rows[i].Cells[j].Value = myStrArrB[pppp];
-                            pppp = pppp + 1;
+                            dataGridView1.Rows[i].Cells[j].Value = myStrArrB[arr_index];
+                            arr_index = arr_index + 1;
                         }
                     }
 
@@ -1370,7 +1365,6 @@ namespace ChouJiang
             string c1str = "";
             string s11str = "";
             string c001 = "";
-            string c002 = "";
             string d0str = "";
 
             // canDo picks the column set. true uses the temp marker, columns and data-sheet field,
