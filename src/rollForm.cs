@@ -1362,28 +1362,28 @@ namespace ChouJiang
             string temp_A;
             string temp_B;
 
-            string c1str = "";
-            string s11str = "";
-            string c001 = "";
-            string d0str = "";
+            string markState_column = "";
+            string markState_value = "";
+            string update_sql = "";
+            string dataSheet_column = "";
 
             // canDo picks the column set. true uses the temp marker, columns and data-sheet field,
             // and false uses the plan ones.
             if (canDo == true)
             {
-                s11str = "谢谢参与";
-                c1str = "_markTempState";
+                markState_value = "谢谢参与";
+                markState_column = "_markTempState";
                 temp_A = uiComboBox_temp_L;
                 temp_B = uiComboBox_temp_R;
-                d0str = "_tempDataSheet";
+                dataSheet_column = "_tempDataSheet";
             }
             else
             {
-                s11str = "谢谢参与";
-                c1str = "_markPlanState";
+                markState_value = "谢谢参与";
+                markState_column = "_markPlanState";
                 temp_A = uiComboBox_plan_L;
                 temp_B = uiComboBox_plan_R;
-                d0str = "_planDataSheet";
+                dataSheet_column = "_planDataSheet";
             }
 
             SqlConnection conn = new SqlConnection(db_conn);
@@ -1399,47 +1399,47 @@ namespace ChouJiang
                     // updated.
                     if (uiComboBox_temp_123 == "1")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where " + "choujiang_people" + temp_A + "=@cond1 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
 
                     }
                     else if (uiComboBox_temp_123 == "2")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where "
                             + "choujiang_people" + temp_B + "=@cond2 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
                     }
                     else
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where " + "choujiang_people" + temp_A + "=@cond1 and "
                             + "choujiang_people" + temp_B + "=@cond2 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
                     }
                 }
                 else
                 {
                     if (uiComboBox_plan_123 == "1")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where " + "choujiang_people" + temp_A + "=@cond1 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
                     }
                     else if (uiComboBox_plan_123 == "2")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where "
                             + "choujiang_people" + temp_B + "=@cond2 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
                     }
                     else
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + c1str + "=@stateStr"
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " + "choujiang_people" + markState_column + "=@stateStr"
                             + ", choujiang_people_selectedTime=getdate() where " + "choujiang_people" + temp_A + "=@cond1 and "
                             + "choujiang_people" + temp_B + "=@cond2 and "
-                            + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1;";
+                            + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1;";
                     }
                 }
             }
@@ -1449,56 +1449,56 @@ namespace ChouJiang
                 {
                     if (uiComboBox_temp_123 == "1")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                             "choujiang_people" + temp_A + "=@cond1 and " +
-                            "choujiang_people" + c1str + "=@s11str and " +
-                            "choujiang_people" + d0str + "=@dataSheet and choujiang_people_invalid=1;";
+                            "choujiang_people" + markState_column + "=@s11str and " +
+                            "choujiang_people" + dataSheet_column + "=@dataSheet and choujiang_people_invalid=1;";
                     }
                     else if (uiComboBox_temp_123 == "2")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                               "choujiang_people" + temp_B + "=@cond2 and " +
-                               "choujiang_people" + c1str + "=@s11str and " +
-                                "choujiang_people" + d0str + "=@dataSheet  and choujiang_people_invalid=1;";
+                               "choujiang_people" + markState_column + "=@s11str and " +
+                                "choujiang_people" + dataSheet_column + "=@dataSheet  and choujiang_people_invalid=1;";
                     }
                     else
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                                    "choujiang_people" + temp_A + "=@cond1 and " +
                                    "choujiang_people" + temp_B + "=@cond2 and " +
-                                   "choujiang_people" + c1str + "=@s11str and " +
-                                   "choujiang_people" + d0str + "=@dataSheet   and choujiang_people_invalid=1;";
+                                   "choujiang_people" + markState_column + "=@s11str and " +
+                                   "choujiang_people" + dataSheet_column + "=@dataSheet   and choujiang_people_invalid=1;";
                     }
                 }
                 else
                 {
                     if (uiComboBox_plan_123 == "1")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                             "choujiang_people" + temp_A + "=@cond1 and " +
-                            "choujiang_people" + c1str + "=@s11str and " +
-                            "choujiang_people" + d0str + "=@dataSheet and choujiang_people_invalid=1;";
+                            "choujiang_people" + markState_column + "=@s11str and " +
+                            "choujiang_people" + dataSheet_column + "=@dataSheet and choujiang_people_invalid=1;";
                     }
                     else if (uiComboBox_plan_123 == "2")
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                               "choujiang_people" + temp_B + "=@cond2 and " +
-                               "choujiang_people" + c1str + "=@s11str and " +
-                                "choujiang_people" + d0str + "=@dataSheet  and choujiang_people_invalid=1;";
+                               "choujiang_people" + markState_column + "=@s11str and " +
+                                "choujiang_people" + dataSheet_column + "=@dataSheet  and choujiang_people_invalid=1;";
                     }
                     else
                     {
-                        c001 = "update choujiang_people" + normemex_user_id + " set " +
-                            "choujiang_people" + c1str + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
+                        update_sql = "update choujiang_people" + normemex_user_id + " set " +
+                            "choujiang_people" + markState_column + "=@stateStr, choujiang_people_selectedTime=getdate() where " +
                                    "choujiang_people" + temp_A + "=@cond1 and " +
                                    "choujiang_people" + temp_B + "=@cond2 and " +
-                                   "choujiang_people" + c1str + "=@s11str and " +
-                                   "choujiang_people" + d0str + "=@dataSheet   and choujiang_people_invalid=1;";
+                                   "choujiang_people" + markState_column + "=@s11str and " +
+                                   "choujiang_people" + dataSheet_column + "=@dataSheet   and choujiang_people_invalid=1;";
                     }
                 }
             }
@@ -1506,11 +1506,11 @@ namespace ChouJiang
             // The values are passed as parameters. Only column and table names are built into the
             // text. Unused parameters such as @dataSheet in the no-sheet text are ignored by the
             // server.
-            SqlCommand cmd = new SqlCommand(c001, conn);
+            SqlCommand cmd = new SqlCommand(update_sql, conn);
             cmd.Parameters.AddWithValue("@stateStr", stateStr ?? "");
             cmd.Parameters.AddWithValue("@cond1", cond1);
             cmd.Parameters.AddWithValue("@cond2", cond2);
-            cmd.Parameters.AddWithValue("@s11str", s11str);
+            cmd.Parameters.AddWithValue("@s11str", markState_value);
             cmd.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
             try
             {
@@ -2103,10 +2103,10 @@ namespace ChouJiang
             string temp_A;
             string temp_B;
 
-            string c1str = "";
-            string s11str = "";
-            string slistr = "";
-            string d0str = "";
+            string markState_column = "";
+            string markState_value = "";
+            string select_sql = "";
+            string dataSheet_column = "";
 
             // All slots are reset to "" first, so names from a previous round or from the success
             // query can't leak into the grid.
@@ -2117,152 +2117,152 @@ namespace ChouJiang
                 myStrArrAB_ID[i] = "";
             }
 
-            c1str = "";
-            s11str = "";
-            slistr = "";
-            d0str = "";
+            markState_column = "";
+            markState_value = "";
+            select_sql = "";
+            dataSheet_column = "";
 
             if (plan_or_temp == "temp")
             {
-                s11str = "谢谢参与";
-                c1str = "_markTempState";
+                markState_value = "谢谢参与";
+                markState_column = "_markTempState";
                 temp_A = uiComboBox_temp_L;
                 temp_B = uiComboBox_temp_R;
-                d0str = "_tempDataSheet";
+                dataSheet_column = "_tempDataSheet";
             }
             else
             {
-                s11str = "谢谢参与";
-                c1str = "_markPlanState";
+                markState_value = "谢谢参与";
+                markState_column = "_markPlanState";
                 temp_A = uiComboBox_plan_L;
                 temp_B = uiComboBox_plan_R;
-                d0str = "_planDataSheet";
+                dataSheet_column = "_planDataSheet";
             }
 
             SqlConnection conn = new SqlConnection(db_conn);
             if (dataSheet == "")
             {
-                slistr = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
+                select_sql = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
                     + "where "
-                    + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1 ";
+                    + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1 ";
 
 
                 if (plan_or_temp == "temp")
                 {
                     if (checkBoxTEMP01 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL01;
+                        select_sql = select_sql + checkBoxTEMP_SQL01;
                     }
                     if (checkBoxTEMP02 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL02;
+                        select_sql = select_sql + checkBoxTEMP_SQL02;
                     }
                     if (checkBoxTEMP03 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL03;
+                        select_sql = select_sql + checkBoxTEMP_SQL03;
                     }
                     if (checkBoxTEMP04 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL04;
+                        select_sql = select_sql + checkBoxTEMP_SQL04;
                     }
                     if (checkBoxTEMP05 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL05;
+                        select_sql = select_sql + checkBoxTEMP_SQL05;
                     }
                     if (checkBoxTEMP06 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL06;
+                        select_sql = select_sql + checkBoxTEMP_SQL06;
                     }
                 }
                 else
                 {
                     if (checkBoxPLAN01 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL01;
+                        select_sql = select_sql + checkBoxPLAN_SQL01;
                     }
                     if (checkBoxPLAN02 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL02;
+                        select_sql = select_sql + checkBoxPLAN_SQL02;
                     }
                     if (checkBoxPLAN03 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL03;
+                        select_sql = select_sql + checkBoxPLAN_SQL03;
                     }
                     if (checkBoxPLAN04 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL04;
+                        select_sql = select_sql + checkBoxPLAN_SQL04;
                     }
                     if (checkBoxPLAN05 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL05;
+                        select_sql = select_sql + checkBoxPLAN_SQL05;
                     }
                     if (checkBoxPLAN06 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL06;
+                        select_sql = select_sql + checkBoxPLAN_SQL06;
                     }
                 }
             }
             else
             {
-                slistr = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
+                select_sql = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
                     + "where "
-                    + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1 "
+                    + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1 "
                     + " and "
-                    + "choujiang_people" + d0str + "=@dataSheet";
+                    + "choujiang_people" + dataSheet_column + "=@dataSheet";
 
 
                 if (plan_or_temp == "temp")
                 {
                     if (checkBoxTEMP01 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL01;
+                        select_sql = select_sql + checkBoxTEMP_SQL01;
                     }
                     if (checkBoxTEMP02 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL02;
+                        select_sql = select_sql + checkBoxTEMP_SQL02;
                     }
                     if (checkBoxTEMP03 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL03;
+                        select_sql = select_sql + checkBoxTEMP_SQL03;
                     }
                     if (checkBoxTEMP04 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL04;
+                        select_sql = select_sql + checkBoxTEMP_SQL04;
                     }
                     if (checkBoxTEMP05 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL05;
+                        select_sql = select_sql + checkBoxTEMP_SQL05;
                     }
                     if (checkBoxTEMP06 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL06;
+                        select_sql = select_sql + checkBoxTEMP_SQL06;
                     }
                 }
                 else
                 {
                     if (checkBoxPLAN01 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL01;
+                        select_sql = select_sql + checkBoxPLAN_SQL01;
                     }
                     if (checkBoxPLAN02 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL02;
+                        select_sql = select_sql + checkBoxPLAN_SQL02;
                     }
                     if (checkBoxPLAN03 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL03;
+                        select_sql = select_sql + checkBoxPLAN_SQL03;
                     }
                     if (checkBoxPLAN04 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL04;
+                        select_sql = select_sql + checkBoxPLAN_SQL04;
                     }
                     if (checkBoxPLAN05 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL05;
+                        select_sql = select_sql + checkBoxPLAN_SQL05;
                     }
                     if (checkBoxPLAN06 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL06;
+                        select_sql = select_sql + checkBoxPLAN_SQL06;
                     }
                 }
             }
@@ -2270,8 +2270,8 @@ namespace ChouJiang
 
             // The select runs on its own connection, opened by Fill, using DATASOURCE_STR rather
             // than db_conn. The callers shown here pass the same string.
-            SqlDataAdapter sda = new SqlDataAdapter(slistr, DATASOURCE_STR);
-            sda.SelectCommand.Parameters.AddWithValue("@s11str", s11str);
+            SqlDataAdapter sda = new SqlDataAdapter(select_sql, DATASOURCE_STR);
+            sda.SelectCommand.Parameters.AddWithValue("@s11str", markState_value);
             sda.SelectCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
             try
             {
@@ -2359,10 +2359,10 @@ namespace ChouJiang
             string temp_A;
             string temp_B;
 
-            string c1str = "";
-            string s11str = "";
-            string slistr = "";
-            string d0str = "";
+            string markState_column = "";
+            string markState_value = "";
+            string select_sql = "";
+            string dataSheet_column = "";
 
             for (int i = 0; i < myStrArrAB_MAX; i++)
             {
@@ -2371,157 +2371,157 @@ namespace ChouJiang
                 myStrArrAB_ID[i] = "";
             }
 
-            c1str = "";
-            s11str = theme;
-            slistr = "";
-            d0str = "";
+            markState_column = "";
+            markState_value = theme;
+            select_sql = "";
+            dataSheet_column = "";
 
             if (plan_or_temp == "temp")
             {
-                c1str = "_markTempState";
+                markState_column = "_markTempState";
                 temp_A = uiComboBox_temp_L;
                 temp_B = uiComboBox_temp_R;
-                d0str = "_tempDataSheet";
+                dataSheet_column = "_tempDataSheet";
             }
             else
             {
-                c1str = "_markPlanState";
+                markState_column = "_markPlanState";
                 temp_A = uiComboBox_plan_L;
                 temp_B = uiComboBox_plan_R;
-                d0str = "_planDataSheet";
+                dataSheet_column = "_planDataSheet";
             }
 
             SqlConnection conn = new SqlConnection(db_conn);
             if (dataSheet == "")
             {
-                slistr = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
+                select_sql = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
                     + "where "
-                    + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1 ";
+                    + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1 ";
 
 
                 if (plan_or_temp == "temp")
                 {
                     if (checkBoxTEMP01 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL01;
+                        select_sql = select_sql + checkBoxTEMP_SQL01;
                     }
                     if (checkBoxTEMP02 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL02;
+                        select_sql = select_sql + checkBoxTEMP_SQL02;
                     }
                     if (checkBoxTEMP03 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL03;
+                        select_sql = select_sql + checkBoxTEMP_SQL03;
                     }
                     if (checkBoxTEMP04 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL04;
+                        select_sql = select_sql + checkBoxTEMP_SQL04;
                     }
                     if (checkBoxTEMP05 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL05;
+                        select_sql = select_sql + checkBoxTEMP_SQL05;
                     }
                     if (checkBoxTEMP06 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL06;
+                        select_sql = select_sql + checkBoxTEMP_SQL06;
                     }
                 }
                 else
                 {
                     if (checkBoxPLAN01 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL01;
+                        select_sql = select_sql + checkBoxPLAN_SQL01;
                     }
                     if (checkBoxPLAN02 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL02;
+                        select_sql = select_sql + checkBoxPLAN_SQL02;
                     }
                     if (checkBoxPLAN03 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL03;
+                        select_sql = select_sql + checkBoxPLAN_SQL03;
                     }
                     if (checkBoxPLAN04 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL04;
+                        select_sql = select_sql + checkBoxPLAN_SQL04;
                     }
                     if (checkBoxPLAN05 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL05;
+                        select_sql = select_sql + checkBoxPLAN_SQL05;
                     }
                     if (checkBoxPLAN06 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL06;
+                        select_sql = select_sql + checkBoxPLAN_SQL06;
                     }
                 }
             }
             else
             {
-                slistr = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
+                select_sql = "select choujiang_people_key, choujiang_people" + temp_A + ", choujiang_people" + temp_B + " from " + "choujiang_people" + normemex_user_id + " "
                     + "where "
-                    + "choujiang_people" + c1str + "=@s11str and choujiang_people_invalid=1 "
+                    + "choujiang_people" + markState_column + "=@s11str and choujiang_people_invalid=1 "
                     + " and "
-                    + "choujiang_people" + d0str + "=@dataSheet";
+                    + "choujiang_people" + dataSheet_column + "=@dataSheet";
 
 
                 if (plan_or_temp == "temp")
                 {
                     if (checkBoxTEMP01 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL01;
+                        select_sql = select_sql + checkBoxTEMP_SQL01;
                     }
                     if (checkBoxTEMP02 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL02;
+                        select_sql = select_sql + checkBoxTEMP_SQL02;
                     }
                     if (checkBoxTEMP03 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL03;
+                        select_sql = select_sql + checkBoxTEMP_SQL03;
                     }
                     if (checkBoxTEMP04 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL04;
+                        select_sql = select_sql + checkBoxTEMP_SQL04;
                     }
                     if (checkBoxTEMP05 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL05;
+                        select_sql = select_sql + checkBoxTEMP_SQL05;
                     }
                     if (checkBoxTEMP06 == "Checked")
                     {
-                        slistr = slistr + checkBoxTEMP_SQL06;
+                        select_sql = select_sql + checkBoxTEMP_SQL06;
                     }
                 }
                 else
                 {
                     if (checkBoxPLAN01 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL01;
+                        select_sql = select_sql + checkBoxPLAN_SQL01;
                     }
                     if (checkBoxPLAN02 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL02;
+                        select_sql = select_sql + checkBoxPLAN_SQL02;
                     }
                     if (checkBoxPLAN03 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL03;
+                        select_sql = select_sql + checkBoxPLAN_SQL03;
                     }
                     if (checkBoxPLAN04 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL04;
+                        select_sql = select_sql + checkBoxPLAN_SQL04;
                     }
                     if (checkBoxPLAN05 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL05;
+                        select_sql = select_sql + checkBoxPLAN_SQL05;
                     }
                     if (checkBoxPLAN06 == "Checked")
                     {
-                        slistr = slistr + checkBoxPLAN_SQL06;
+                        select_sql = select_sql + checkBoxPLAN_SQL06;
                     }
                 }
             }
 
 
-            SqlDataAdapter sda = new SqlDataAdapter(slistr, DATASOURCE_STR);
-            sda.SelectCommand.Parameters.AddWithValue("@s11str", s11str ?? "");
+            SqlDataAdapter sda = new SqlDataAdapter(select_sql, DATASOURCE_STR);
+            sda.SelectCommand.Parameters.AddWithValue("@s11str", markState_value ?? "");
             sda.SelectCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
             try
             {
