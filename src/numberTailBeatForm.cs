@@ -1124,13 +1124,13 @@ namespace ChouJiang
                 {
 
                     bool temp_bool = update_choujiang_result(this.DATASOURCE_STR,
-                        this.my_result_arr[i].ToString(),
+                        this.my_result_arr[i],
                         this.textBoxTHEME,
                         "",//dataSheet本py工具不作这个机制
                         this.tempCanDo);
 
                     bool beatb = update_beat_result(this.DATASOURCE_STR,
-                        this.my_result_arr[i].ToString(),
+                        this.my_result_arr[i],
                         this.textBoxTHEME,
                         "",
                         this.tempCanDo);
@@ -1378,7 +1378,7 @@ namespace ChouJiang
                     System.Windows.Forms.Application.StartupPath + @"\settings\settings.ini");
             tempLR_mode = get_L_R_value(tempLR_mode);
 
-            SqlConnection sqlstr = new SqlConnection(db_conn);
+            SqlConnection conn = new SqlConnection(db_conn);
 
             if (canDo)
             {
@@ -1424,22 +1424,22 @@ namespace ChouJiang
 
             try
             {
-                using (SqlCommand myCommand = new SqlCommand(Update_sql, sqlstr))
+                using (SqlCommand myCommand = new SqlCommand(Update_sql, conn))
                 {
                     myCommand.Parameters.AddWithValue("@stateStr", stateStr ?? "");
                     myCommand.Parameters.AddWithValue("@sub_number", sub_number ?? "");
                     myCommand.Parameters.AddWithValue("@stateStr_bef", stateStr_bef);
                     myCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
-                    sqlstr.Open();
+                    conn.Open();
                     myCommand.ExecuteNonQuery();
-                    sqlstr.Close();
+                    conn.Close();
                     return true;
                 }
             }
             catch (Exception ex)
             {
                 tc.write_normemex_class_action_info("update_choujiang_result", ex.ToString());
-                sqlstr.Close();
+                conn.Close();
                 return false;
             }
         }
@@ -1451,7 +1451,7 @@ namespace ChouJiang
         /// </summary>
         private bool update_beat_result(string db_conn, string sub_number, string stateStr, string dataSheet, bool canDo)
         {
-            SqlConnection sqlstr = new SqlConnection(db_conn);
+            SqlConnection conn = new SqlConnection(db_conn);
 
             string strOpt = "";
             string stateStr_bef = "";
@@ -1499,22 +1499,22 @@ namespace ChouJiang
 
             try
             {
-                using (SqlCommand myCommand = new SqlCommand(Update_sql, sqlstr))
+                using (SqlCommand myCommand = new SqlCommand(Update_sql, conn))
                 {
                     myCommand.Parameters.AddWithValue("@stateStr", stateStr ?? "");
                     myCommand.Parameters.AddWithValue("@sub_number", sub_number ?? "");
                     myCommand.Parameters.AddWithValue("@stateStr_bef", stateStr_bef);
                     myCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
-                    sqlstr.Open();
+                    conn.Open();
                     myCommand.ExecuteNonQuery();
-                    sqlstr.Close();
+                    conn.Close();
                     return true;
                 }
             }
             catch (Exception ex)
             {
                 tc.write_normemex_class_action_info("update_beat_result", ex.ToString());
-                sqlstr.Close();
+                conn.Close();
                 return false;
             }
         }
@@ -1534,7 +1534,7 @@ namespace ChouJiang
             string stateStr = "";
             string strSql2 = "";
             string dataSheetStr = "";
-            SqlConnection sqlstr = new SqlConnection(db_conn);
+            SqlConnection conn = new SqlConnection(db_conn);
             if (canDo)
             {
                 stateStr = "谢谢参与";
@@ -1572,7 +1572,7 @@ namespace ChouJiang
             dadapter.SelectCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
             try
             {
-                sqlstr.Open();
+                conn.Open();
                 DataSet ds = new DataSet();
                 dadapter.Fill(ds);
                 // The count is reset only after Fill succeeds. Any failure before this point is
@@ -1583,13 +1583,13 @@ namespace ChouJiang
                     this.choujiang_number_arr[this.my_int_arr_failureCounter] = dr["choujiang_number_code"].ToString();
                     this.my_int_arr_failureCounter = this.my_int_arr_failureCounter + 1;
                 }
-                sqlstr.Close();
+                conn.Close();
             }
             catch (Exception ex)
             {
                 this.my_int_arr_failureCounter = 0;
                 tc.write_normemex_class_action_info("get_my_int_arr_failureCounter", ex.ToString());
-                sqlstr.Close();
+                conn.Close();
             }
         }
 
@@ -1608,7 +1608,7 @@ namespace ChouJiang
             string stateStr = "";
             string strSql2 = "";
             string dataSheetStr = "";
-            SqlConnection sqlstr = new SqlConnection(db_conn);
+            SqlConnection conn = new SqlConnection(db_conn);
             if (canDo)
             {
                 stateStr = "谢谢参与";//***连续抽奖修改这里主题
@@ -1651,7 +1651,7 @@ namespace ChouJiang
             dadapter.SelectCommand.Parameters.AddWithValue("@dataSheet", dataSheet ?? "");
             try
             {
-                sqlstr.Open();
+                conn.Open();
                 DataSet ds = new DataSet();
                 dadapter.Fill(ds);
                 this.my_int_arr_successCounter = 0;
@@ -1660,13 +1660,13 @@ namespace ChouJiang
                     this.my_result_arr[this.my_int_arr_successCounter] = dr["choujiang_number_code"].ToString();
                     this.my_int_arr_successCounter = this.my_int_arr_successCounter + 1;
                 }
-                sqlstr.Close();
+                conn.Close();
             }
             catch (Exception ex)
             {
                 this.my_int_arr_successCounter = 0;
                 tc.write_normemex_class_action_info("get_my_int_arr_successCounter", ex.ToString());
-                sqlstr.Close();
+                conn.Close();
             }
         }
 
