@@ -473,16 +473,16 @@ namespace ChouJiang
                                 "comboBoxMS",
                                 1000,
                                 System.Windows.Forms.Application.StartupPath + @"\settings\settings.ini");
-            var i = Int32.Parse(this.comboBoxMS);
+            var shape_ms = Int32.Parse(this.comboBoxMS);
             // An interval of 0 would be rejected by the timer, so 0 maps to 100 ms for the shape
             // animation.
-            if (i == 0)
+            if (shape_ms == 0)
             {
                 this.timer1.Interval = 100;
             }
             else
             {
-                this.timer1.Interval = i;
+                this.timer1.Interval = shape_ms;
             }
 
             this.comboBoxNUMBER_MS = tc.read_ini_by_sectionKeyFilePath(
@@ -490,15 +490,15 @@ namespace ChouJiang
                     "comboBoxNUMBER_MS",
                     1000,
                     System.Windows.Forms.Application.StartupPath + @"\settings\settings.ini");
-            var iii = Int32.Parse(this.comboBoxNUMBER_MS);
+            var number_ms = Int32.Parse(this.comboBoxNUMBER_MS);
             // For the number beat, 0 maps to 1 ms.
-            if (iii == 0)
+            if (number_ms == 0)
             {
                 this.Timers_Timer.Interval = 1;
             }
             else
             {
-                this.Timers_Timer.Interval = iii;
+                this.Timers_Timer.Interval = number_ms;
             }
 
             this.label01.Width = Int32.Parse(this.textBoxWIDTH);
@@ -591,25 +591,25 @@ namespace ChouJiang
         private void setLocations()
         {
             //10个号码的x起点
-            int starX = ((this.Width / 2) - (Int32.Parse(this.textBoxWIDTH) * 5 / 2));
+            int startX = ((this.Width / 2) - (Int32.Parse(this.textBoxWIDTH) * 5 / 2));
             //10个号码的y起点
-            int starY = (this.Height / 2) - (((Int32.Parse(this.textBoxHEIGHT) * 2) + this.labelTITLE.Height * 2) / 2);
+            int startY = (this.Height / 2) - (((Int32.Parse(this.textBoxHEIGHT) * 2) + this.labelTITLE.Height * 2) / 2);
 
             // Centres the five-column grid under the title. The tile rows start two title-heights
             // below the title. Example with a 1932×1092 form, 200-pixel tiles and a 130-pixel
-            // title: starX = 966 - 500 = 466 and starY = 546 - 330 = 216. Row 1 sits at y = 476
+            // title: startX = 966 - 500 = 466 and startY = 546 - 330 = 216. Row 1 sits at y = 476
             // and row 2 at y = 676.
-            this.labelTITLE.Location = new Point((this.Width / 2) - (this.labelTITLE.Width / 2), starY);
-            this.label01.Location = new Point(starX + ((0) * Int32.Parse(this.textBoxWIDTH)), starY + (this.labelTITLE.Height * 2));
-            this.label02.Location = new Point(starX + ((1) * Int32.Parse(this.textBoxWIDTH)), starY + (this.labelTITLE.Height * 2));
-            this.label03.Location = new Point(starX + ((2) * Int32.Parse(this.textBoxWIDTH)), starY + (this.labelTITLE.Height * 2));
-            this.label04.Location = new Point(starX + ((3) * Int32.Parse(this.textBoxWIDTH)), starY + (this.labelTITLE.Height * 2));
-            this.label05.Location = new Point(starX + ((4) * Int32.Parse(this.textBoxWIDTH)), starY + (this.labelTITLE.Height * 2));
-            this.label06.Location = new Point(starX + ((0) * Int32.Parse(this.textBoxWIDTH)), starY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
-            this.label07.Location = new Point(starX + ((1) * Int32.Parse(this.textBoxWIDTH)), starY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
-            this.label08.Location = new Point(starX + ((2) * Int32.Parse(this.textBoxWIDTH)), starY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
-            this.label09.Location = new Point(starX + ((3) * Int32.Parse(this.textBoxWIDTH)), starY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
-            this.label10.Location = new Point(starX + ((4) * Int32.Parse(this.textBoxWIDTH)), starY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
+            this.labelTITLE.Location = new Point((this.Width / 2) - (this.labelTITLE.Width / 2), startY);
+            this.label01.Location = new Point(startX + ((0) * Int32.Parse(this.textBoxWIDTH)), startY + (this.labelTITLE.Height * 2));
+            this.label02.Location = new Point(startX + ((1) * Int32.Parse(this.textBoxWIDTH)), startY + (this.labelTITLE.Height * 2));
+            this.label03.Location = new Point(startX + ((2) * Int32.Parse(this.textBoxWIDTH)), startY + (this.labelTITLE.Height * 2));
+            this.label04.Location = new Point(startX + ((3) * Int32.Parse(this.textBoxWIDTH)), startY + (this.labelTITLE.Height * 2));
+            this.label05.Location = new Point(startX + ((4) * Int32.Parse(this.textBoxWIDTH)), startY + (this.labelTITLE.Height * 2));
+            this.label06.Location = new Point(startX + ((0) * Int32.Parse(this.textBoxWIDTH)), startY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
+            this.label07.Location = new Point(startX + ((1) * Int32.Parse(this.textBoxWIDTH)), startY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
+            this.label08.Location = new Point(startX + ((2) * Int32.Parse(this.textBoxWIDTH)), startY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
+            this.label09.Location = new Point(startX + ((3) * Int32.Parse(this.textBoxWIDTH)), startY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
+            this.label10.Location = new Point(startX + ((4) * Int32.Parse(this.textBoxWIDTH)), startY + (Int32.Parse(this.textBoxHEIGHT)) + (this.labelTITLE.Height * 2));
 
             // The info line sits one label-height above the bottom edge.
             this.label_showINFO.Location = new Point(this.Width / 2 - this.label_showINFO.Width / 2, this.Height - this.label_showINFO.Height - this.label_showINFO.Height);
@@ -1201,29 +1201,29 @@ namespace ChouJiang
 
             // textBoxNumber starts at "0", so the first Left goes to the last round. Example with
             // comboBoxTIMES=5: 1 goes to 5, 0 goes to 5, and 3 goes to 2.
-            int temp_Int32 = Int32.Parse(this.textBoxNumber);
-            if (temp_Int32 <= 1)
+            int round_no = Int32.Parse(this.textBoxNumber);
+            if (round_no <= 1)
             {
-                temp_Int32 = Int32.Parse(this.comboBoxTIMES);
+                round_no = Int32.Parse(this.comboBoxTIMES);
             }
             else
             {
-                temp_Int32--;
+                round_no--;
             }
-            this.textBoxNumber = temp_Int32 + "";
+            this.textBoxNumber = round_no + "";
             this.textBoxTHEME = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "textBoxTHEME",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
             this.comboBoxSEVERALnumber = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "comboBoxSEVERALnumber",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
 
             string s = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "radioButtonPLAN",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
@@ -1295,29 +1295,29 @@ namespace ChouJiang
 
             // Example with comboBoxTIMES=5: 5 wraps to 1, and the starting "0" goes to 1. A value
             // above the round count also wraps to 1.
-            int temp_Int32 = Int32.Parse(this.textBoxNumber);
-            if (temp_Int32 >= Int32.Parse(this.comboBoxTIMES))
+            int round_no = Int32.Parse(this.textBoxNumber);
+            if (round_no >= Int32.Parse(this.comboBoxTIMES))
             {
-                temp_Int32 = 1;
+                round_no = 1;
             }
             else
             {
-                temp_Int32++;
+                round_no++;
             }
-            this.textBoxNumber = temp_Int32 + "";
+            this.textBoxNumber = round_no + "";
             this.textBoxTHEME = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "textBoxTHEME",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
             this.comboBoxSEVERALnumber = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "comboBoxSEVERALnumber",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
 
             string s = tc.read_ini_by_sectionKeyFilePath(
-                temp_Int32 + "",
+                round_no + "",
                 "radioButtonPLAN",
                 1000,
                 System.Windows.Forms.Application.StartupPath + @"\settings\numberTailBeatSettings\numberTailBeat_round.ini");
