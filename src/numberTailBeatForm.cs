@@ -82,7 +82,7 @@ namespace ChouJiang
         private string uiComboBox_stopMusic = "";
         private string uiComboBox_result_saveMode = "";
 
-        int infoShowSeoncds = 0;
+        int infoShowSeconds = 0;
         int autoSAVE_count = 0;
 
         private string choujiang_time_saomaS = "";
@@ -1674,10 +1674,10 @@ namespace ChouJiang
         {
             // timerINFOshow ticks every 1000 ms, so a message stays visible for about five
             // seconds.
-            infoShowSeoncds = infoShowSeoncds + 1;
-            if (infoShowSeoncds >= 5)
+            infoShowSeconds = infoShowSeconds + 1;
+            if (infoShowSeconds >= 5)
             {
-                this.infoShowSeoncds = 0;
+                this.infoShowSeconds = 0;
                 this.label_showINFO.Visible = false;
                 this.timerINFOshow.Enabled = false;
             }

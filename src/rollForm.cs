@@ -136,7 +136,7 @@ namespace ChouJiang
         /// </summary>
         int my_AB_strArr_failureCounter = 0;
         int my_AB_strArr_successCounter = 0;
-        int infoShowSeoncds = 0;
+        int infoShowSeconds = 0;
         /// <summary>
         /// tempCanDo is false and nothing here sets it, so update_choujiang_result always takes the
         /// plan columns from this form.
@@ -701,7 +701,7 @@ namespace ChouJiang
                     labelINFO.Text = tc.getRunTimeLog("需要抽中的need_count==0，无效开始！");
                     labelINFO.Visible = true;
                     timerINFOshow.Enabled = true;
-                    infoShowSeoncds = 0;
+                    infoShowSeconds = 0;
                     return;
                 }
 
@@ -712,7 +712,7 @@ namespace ChouJiang
                     labelINFO.Text = tc.getRunTimeLog("参与抽奖的my_AB_strArr_successCounter!= 0，无效开始！");
                     labelINFO.Visible = true;
                     timerINFOshow.Enabled = true;
-                    infoShowSeoncds = 0;
+                    infoShowSeconds = 0;
                     return;
                 }
 
@@ -721,7 +721,7 @@ namespace ChouJiang
                     labelINFO.Text = tc.getRunTimeLog("参与抽奖的 if (my_AB_strArr_failureCounter <= 0，无效开始！");
                     labelINFO.Visible = true;
                     timerINFOshow.Enabled = true;
-                    infoShowSeoncds = 0;
+                    infoShowSeconds = 0;
                     return;
                 }
 
@@ -1319,7 +1319,7 @@ namespace ChouJiang
                     labelINFO.Text = tc.getRunTimeLog("提示信息：函数结果等于" + need_count.ToString());
                     labelINFO.Visible = true;
                     timerINFOshow.Enabled = true;
-                    infoShowSeoncds = 0;
+                    infoShowSeconds = 0;
                 }
                 else
                 {
@@ -1327,7 +1327,7 @@ namespace ChouJiang
                     labelINFO.Text = tc.getRunTimeLog("异常信息：函数结果不等于" + need_count.ToString());
                     labelINFO.Visible = true;
                     timerINFOshow.Enabled = true;
-                    infoShowSeoncds = 0;
+                    infoShowSeconds = 0;
                 }
             }
             else
@@ -2031,14 +2031,14 @@ namespace ChouJiang
 
         /// <summary>
         /// Hides the info line after five 1000 ms ticks, about 5 s. Each new message resets
-        /// infoShowSeoncds to 0, which restarts the countdown.
+        /// infoShowSeconds to 0, which restarts the countdown.
         /// </summary>
         private void timerINFOshow_Tick(object sender, EventArgs e)
         {
-            infoShowSeoncds = infoShowSeoncds + 1;
-            if (infoShowSeoncds >= 5)
+            infoShowSeconds = infoShowSeconds + 1;
+            if (infoShowSeconds >= 5)
             {
-                infoShowSeoncds = 0;
+                infoShowSeconds = 0;
                 labelINFO.Visible = false;
                 timerINFOshow.Enabled = false;
             }
@@ -2335,7 +2335,7 @@ namespace ChouJiang
                 labelINFO.Text = tc.getRunTimeLog("my_AB_strArr_failureCounter:" + my_AB_strArr_failureCounter.ToString());
                 labelINFO.Visible = true;
                 timerINFOshow.Enabled = true;
-                infoShowSeoncds = 0;
+                infoShowSeconds = 0;
             }
             catch (Exception ex)
             {
@@ -2343,7 +2343,7 @@ namespace ChouJiang
                 labelINFO.Text = tc.getRunTimeLog("my_AB_strArr_failureCounter:" + my_AB_strArr_failureCounter.ToString());
                 labelINFO.Visible = true;
                 timerINFOshow.Enabled = true;
-                infoShowSeoncds = 0;
+                infoShowSeconds = 0;
                 tc.write_normemex_class_action_info("get_failure_AB_strArr(): 异常捕获my_AB_strArr_failureCounter=0", ex.ToString());
                 conn.Close();
             }
@@ -2583,7 +2583,7 @@ namespace ChouJiang
                 labelINFO.Text = tc.getRunTimeLog("my_AB_strArr_successCounter:" + my_AB_strArr_successCounter.ToString());
                 labelINFO.Visible = true;
                 timerINFOshow.Enabled = true;
-                infoShowSeoncds = 0;
+                infoShowSeconds = 0;
             }
             catch (Exception ex)
             {
@@ -2592,7 +2592,7 @@ namespace ChouJiang
                 labelINFO.Text = tc.getRunTimeLog("my_AB_strArr_successCounter:" + my_AB_strArr_successCounter.ToString());
                 labelINFO.Visible = true;
                 timerINFOshow.Enabled = true;
-                infoShowSeoncds = 0;
+                infoShowSeconds = 0;
 
 
                 tc.write_normemex_class_action_info("get_success_AB_strArr(): 异常捕获my_AB_strArr_successCounter=0", ex.ToString());
